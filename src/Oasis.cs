@@ -1866,13 +1866,9 @@ namespace OasisLib
 
 		public static extern int OI_SetShutterPosition(int nShutter, double dPercentOpen);
 
-		/// <summary>
-		/// The percentage here is an input value, not an out parameter. Use
-		/// OI_GetShutterOpenPercent to receive the open percentage.
-		/// </summary>
 		[DllImport("OIGlide.dll")]
 
-		public static extern int OI_GetShutterPosition(int nShutter, double dPercentOpen);
+		public static extern int OI_GetShutterPosition(int nShutter, out double pdPercentOpen);
 
 		[DllImport("OIGlide.dll")]
 
