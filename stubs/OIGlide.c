@@ -268,17 +268,8 @@ i32 OI_CloseEx(void)
 	return OI_Close();
 }
 
-i32 OI_GetDriverOpen(i32 *open)
-{
-	*open = st.users > 0;
-	R(OI_OK);
-}
-
-i32 OI_GetUseCount(i32 *users)
-{
-	*users = st.users;
-	R(OI_OK);
-}
+FN(OI_GetDriverOpen, (i32 *open), *open = st.users > 0)
+FN(OI_GetUseCount, (i32 *users), *users = st.users)
 
 /* Job 2: the controller. */
 SETGET(OI_SetHardwareMode, OI_GetHardwareMode, i32, st.c.hwMode)
