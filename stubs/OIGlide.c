@@ -174,6 +174,10 @@ static i32 rec(const char *fn, i32 code)
 	return code;
 }
 
+/*
+ * R returns a code, recording it when it is a failure. FN defines an entry point that needs the
+ * open driver: its body runs after that check and the call answers OI_OK unless the body returns.
+ */
 #define R(code) return rec(__func__, (code))
 #define ON if (!st.users) R(OI_FAILED)
 #define CHK(ok) if (!(ok)) R(OI_INVALIDARG)

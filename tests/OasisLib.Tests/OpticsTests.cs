@@ -37,14 +37,15 @@ namespace OasisLib.Tests
         public void ShuttersOpenAndCloseOneOrManyAtATime()
         {
             Ok(OI_SetShutter(1, 2));
+            Ok(OI_SetShutter(1, 4));
             Ok(OI_GetShutter(out int open, 2));
             Assert.Equal(1, open);
             Ok(OI_SetShutterMulti(SHUTTER1 | SHUTTER3, SHUTTER1 | SHUTTER2 | SHUTTER3));
             Ok(OI_GetShutterMulti(out int states));
-            Assert.Equal(SHUTTER1 | SHUTTER3, states);
-            Ok(OI_SetShutterEx(new[] { 2, 4 }, new ushort[] { 1, 1 }));
+            Assert.Equal(SHUTTER1 | SHUTTER3 | SHUTTER4, states);
+            Ok(OI_SetShutterEx(new[] { 2, 4 }, new ushort[] { 1, 0 }));
             Ok(OI_GetShutterMulti(out states));
-            Assert.Equal(SHUTTER1 | SHUTTER2 | SHUTTER3 | SHUTTER4, states);
+            Assert.Equal(SHUTTER1 | SHUTTER2 | SHUTTER3, states);
 
             Ok(OI_SetShutterPosition(3, 40));
             Ok(OI_GetShutterOpenPercent(3, out double percent));
