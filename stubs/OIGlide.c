@@ -334,8 +334,14 @@ FN(OI_SetComponentAutoLoadConfig, (i32 n, i32 v), COMP(n); st.c.autoLoad[k] = v)
 FN(OI_GetComponentAutoLoadConfig, (i32 n, i32 *v), COMP(n); *v = st.c.autoLoad[k])
 
 /* Job 16: halts, abort keys and timeouts. */
-FN(OI_HaltAllAxes, (void), for (int i = 0; i < NAXES; i++) st.c.ax[i].moving = 0)
-FN(OI_EmergencyStopAll, (void), for (int i = 0; i < NAXES; i++) st.c.ax[i].moving = 0)
+static void haltAll(void)
+{
+	for (int i = 0; i < NAXES; i++)
+		st.c.ax[i].moving = 0;
+}
+
+FN(OI_HaltAllAxes, (void), haltAll())
+FN(OI_EmergencyStopAll, (void), haltAll())
 SETGET(OI_SetDefaultAbortKeys, OI_GetDefaultAbortKeys, i32, st.c.abortKeys)
 SETGET(OI_SetVideoTimeout, OI_GetVideoTimeout, u32, st.c.timeout[0])
 SETGET(OI_SetAutoFocusTimeout, OI_GetAutoFocusTimeout, u32, st.c.timeout[1])
@@ -375,10 +381,24 @@ static i64 steps(const Axis *a, double microns)
 	return llround(microns / stepSize(a));
 }
 
+/* The position as an absolute count: its steps as uint32 (two's complement below zero). */
+static u32 count(const Axis *a)
+{
+	return (u32)steps(a, a->pos);
+}
+
 /* A count in steps, read as uint32 (two's complement below zero), in microns. */
 static double microns(const Axis *a, i64 count)
 {
 	return (i32)(u32)count * stepSize(a);
+}
+
+static i32 setStepSize(Axis *a, double microns)
+{
+	if (microns <= 0)
+		return OI_INVALIDARG;
+	a->spr = a->pitch * 1000 / microns;
+	return OI_OK;
 }
 
 static double speed(const Axis *a, i32 cruise)
@@ -501,7 +521,7 @@ FN(OI_GetAxisEnabled, (i32 id, i32 *v), AXIS(id); *v = a->type != OI_TYPE_NOT_FI
 FN(OI_MoveAxis, (i32 id, double p, i32 wait), AXIS(id); (void)a; R(go(id, 1, &p, 0)))
 FN(OI_ReadAxis, (i32 id, double *p), AXIS(id); *p = a->pos)
 FN(OI_GetAxisRange, (i32 id, double *lo, double *hi), AXIS(id); *lo = a->tmin; *hi = a->tmax)
-FN(OI_SetAxisStepSize, (i32 id, double v), AXIS(id); CHK(v > 0); a->spr = a->pitch * 1000 / v)
+FN(OI_SetAxisStepSize, (i32 id, double v), AXIS(id); R(setStepSize(a, v)))
 FN(OI_GetAxisStepSize, (i32 id, double *v), AXIS(id); *v = stepSize(a))
 FN(OI_DriveAxisContinuous, (i32 id, i32 v), AXIS(id); drive(a, v))
 FN(OI_StepAxis, (i32 id, double d, i32 wait), AXIS(id); (void)a; R(go(id, 1, &d, 1)))
@@ -517,7 +537,7 @@ FN(OI_GetAxisMaxMove, (i32 id, u32 *v), AXIS(id); *v = maxMove(a))
 FN(OI_GetAxisStepsPerRev, (i32 id, u32 *v), AXIS(id); *v = (u32)llround(a->spr))
 FN(OI_MoveAxisAbs, (i32 id, i64 count, i32 wait), AXIS(id); double p = microns(a, count); R(go(id, 1, &p, 0)))
 FN(OI_StepAxisAbs, (i32 id, i64 count, i32 wait), AXIS(id); double d = microns(a, count); R(go(id, 1, &d, 1)))
-FN(OI_ReadAxisAbs, (i32 id, i32 *v), AXIS(id); *v = (i32)steps(a, a->pos))
+FN(OI_ReadAxisAbs, (i32 id, i32 *v), AXIS(id); *v = (i32)count(a))
 FN(OI_GetAxisRangeAbs, (i32 id, i32 *lo, i32 *hi), AXIS(id); *lo = (i32)steps(a, a->tmin); *hi = (i32)steps(a, a->tmax))
 FN(OI_WaitForAxisStopped, (i32 id), AXIS(id); R(waitFor(a)))
 FN(OI_ClearAxisUserLimits, (i32 id), AXIS(id); a->uminOn = a->umaxOn = 0)
@@ -585,8 +605,7 @@ FN(OI_ReadMaxMoveXYZ, (u32 *xs, u16 *xd, u32 *ys, u16 *yd, u32 *zs, u16 *zd), *x
 FN(OI_StepAxis_Abs, (i32 id, u32 count, i32 wait), AXIS(id); double d = microns(a, count); R(go(id, 1, &d, 1)))
 FN(OI_StepXYZF_Abs, (i64 x, i64 y, i64 z, i64 f, i32 wait),
 	R(go(OI_XAXIS, 4, (double[]){ microns(XA, x), microns(YA, y), microns(ZA, z), microns(FA, f) }, 1)))
-FN(OI_ReadXYZF_Abs, (u32 *x, u32 *y, u32 *z, u32 *f), *x = (u32)steps(XA, XA->pos); *y = (u32)steps(YA, YA->pos);
-	*z = (u32)steps(ZA, ZA->pos); *f = (u32)steps(FA, FA->pos))
+FN(OI_ReadXYZF_Abs, (u32 *x, u32 *y, u32 *z, u32 *f), *x = count(XA); *y = count(YA); *z = count(ZA); *f = count(FA))
 
 /* Job 6: the XY stage. */
 #define XYPAIR(name, T, field) FN(OI_Set##name##XY, (T x, T y), XA->field = x; YA->field = y) \
@@ -628,7 +647,7 @@ FN(OI_DefineUserLimitsXY, (i32 x0On, double x0, i32 x1On, double x1, i32 y0On, d
 FN(OI_ClearUserLimitsXY, (void), XA->uminOn = XA->umaxOn = YA->uminOn = YA->umaxOn = 0)
 FN(OI_WaitForStoppedXY, (void), if (XA->moving || YA->moving) R(OI_TIMEOUT))
 FN(OI_MoveToXY_Abs, (i64 x, i64 y, i32 wait), R(go(OI_XAXIS, 2, (double[]){ microns(XA, x), microns(YA, y) }, 0)))
-FN(OI_ReadXY_Abs, (i64 *x, i64 *y), *x = (u32)steps(XA, XA->pos); *y = (u32)steps(YA, YA->pos))
+FN(OI_ReadXY_Abs, (i64 *x, i64 *y), *x = count(XA); *y = count(YA))
 FN(OI_GetBacklashXY, (double *x, double *y), *x = XA->backlash; *y = YA->backlash)
 FN(OI_GetAxisSwapXY, (i32 *v), *v = 0)
 
@@ -659,7 +678,7 @@ FN(OI_GetAxisSwapXY, (i32 *v), *v = 0)
 	FN(OI_Initialize##L, (void), AX(id)->init = 1) \
 	FN(OI_Initialize##L##Range, (double lo, double hi), AX(id)->tmin = lo; AX(id)->tmax = hi; AX(id)->init = 1) \
 	FN(OI_GetStepSize##L, (double *v), *v = stepSize(AX(id))) \
-	FN(OI_SetStepSize##L, (double v), CHK(v > 0); AX(id)->spr = AX(id)->pitch * 1000 / v) \
+	FN(OI_SetStepSize##L, (double v), R(setStepSize(AX(id), v))) \
 	FN(OI_ReadMaxMove##L, (u32 *s, u16 *decel), *s = maxMove(AX(id)); *decel = (u16)AX(id)->ramp)
 SINGLE(Z, OI_ZAXIS)
 RANGED(F, OI_FAXIS)
@@ -694,8 +713,7 @@ CONVERT(X, OI_XAXIS)
 CONVERT(Y, OI_YAXIS)
 CONVERT(Z, OI_ZAXIS)
 CONVERT(F, OI_FAXIS)
-FN(OI_ReadCounters, (u32 *x, u32 *y, u32 *z, u32 *f), *x = (u32)steps(XA, XA->pos); *y = (u32)steps(YA, YA->pos);
-	*z = (u32)steps(ZA, ZA->pos); *f = (u32)steps(FA, FA->pos))
+FN(OI_ReadCounters, (u32 *x, u32 *y, u32 *z, u32 *f), *x = count(XA); *y = count(YA); *z = count(ZA); *f = count(FA))
 FN(OI_ReadCountersEx, (u32 *dsp, u32 *encoders), *dsp = st.c.dsp; *encoders = st.c.encoders)
 /* The setter's pointers are read as input: .NET pins the caller's values. */
 FN(OI_SetCountersEx, (u32 *dsp, u32 *encoders), st.c.dsp = *dsp; st.c.encoders = *encoders)
@@ -794,6 +812,12 @@ static double plane(double x, double y)
 	return st.c.pa * x + st.c.pb * y + st.c.pc;
 }
 
+/* The prediction at (x, y): the plane plus the offset, 0 while no plane is valid. */
+static double predict(double x, double y)
+{
+	return st.c.pValid ? plane(x, y) + st.c.pOffset : 0;
+}
+
 static double side(double x, double y, int i, int j)
 {
 	return (st.c.px[j] - st.c.px[i]) * (y - st.c.py[i]) - (st.c.py[j] - st.c.py[i]) * (x - st.c.px[i]);
@@ -801,12 +825,11 @@ static double side(double x, double y, int i, int j)
 
 /* Three points are read as input from the caller's arrays. */
 FN(OI_SetPredictiveZ, (double *x, double *y, double *z), R(fit(3, x, y, z)))
-FN(OI_GetPredictiveZ, (double x, double y, double *z, i32 *status), *z = st.c.pValid ? plane(x, y) + st.c.pOffset : 0;
-	*status = !st.c.pValid)
+FN(OI_GetPredictiveZ, (double x, double y, double *z, i32 *status), *z = predict(x, y); *status = !st.c.pValid)
 SETGET(OI_SetPredictiveFlag, OI_GetPredictiveFlag, i32, st.c.pFlag)
 FN(OI_SetAutoPredictiveZ, (i32 on), st.c.pAuto = on)
 FN(OI_GetAutoPredictiveZ, (i32 *on, i32 *valid, double *z), *on = st.c.pAuto; *valid = st.c.pValid;
-	*z = st.c.pValid ? plane(XA->pos, YA->pos) + st.c.pOffset : 0)
+	*z = predict(XA->pos, YA->pos))
 /* The plane through (x1, y1, z1) with the normal (a, b, c). */
 FN(OI_SetAutoPredictiveZParams, (double x1, double y1, double z1, double a, double b, double c), CHK(c != 0);
 	double *p = st.c.autoParams; p[0] = x1; p[1] = y1; p[2] = z1; p[3] = a; p[4] = b; p[5] = c;
