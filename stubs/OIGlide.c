@@ -272,8 +272,18 @@ i32 OI_CloseEx(void)
 	return OI_Close();
 }
 
-FN(OI_GetDriverOpen, (i32 *open), *open = st.users > 0)
-FN(OI_GetUseCount, (i32 *users), *users = st.users)
+/* These two answer at any time: they ask whether the driver is open. */
+i32 OI_GetDriverOpen(i32 *open)
+{
+	*open = st.users > 0;
+	R(OI_OK);
+}
+
+i32 OI_GetUseCount(i32 *users)
+{
+	*users = st.users;
+	R(OI_OK);
+}
 
 /* Job 2: the controller. */
 SETGET(OI_SetHardwareMode, OI_GetHardwareMode, i32, st.c.hwMode)

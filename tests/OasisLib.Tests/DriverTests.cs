@@ -20,7 +20,10 @@ namespace OasisLib.Tests
             Assert.Equal(OI_OK, OI_GetDriverOpen(out int open));
             Assert.NotEqual(0, open);
             Assert.Equal(OI_OK, OI_CloseEx());
-            Assert.Equal(OI_FAILED, OI_GetDriverOpen(out _));
+            Assert.Equal(OI_OK, OI_GetDriverOpen(out open));
+            Assert.Equal(0, open);
+            Assert.Equal(OI_OK, OI_GetUseCount(out users));
+            Assert.Equal(0, users);
             Assert.Equal(OI_FAILED, OI_ReadXY(out _, out _));
             Assert.Equal(OI_FAILED, OI_Close());
 
