@@ -240,8 +240,11 @@ static void powerOn(void)
 	c->lampChan = 1;
 	c->contrast = 1;
 	for (int i = 0; i < NCHG; i++)
+	{
+		c->ch[i].pos = 1;
 		for (int j = 0; j < NMV; j++)
-			c->ch[i].pos = 1, c->ch[i].mv[j] = mvMin[j];
+			c->ch[i].mv[j] = mvMin[j];
+	}
 }
 
 /* Job 1: open, share and close the driver. */
@@ -927,15 +930,19 @@ static u32 windowArea(void)
 	return (u32)abs((st.c.window[1] - st.c.window[0]) * (st.c.window[3] - st.c.window[2]));
 }
 
-#define CHORD ((u16)abs(st.c.window[1] - st.c.window[0]))
+static u16 windowChord(void)
+{
+	return (u16)abs(st.c.window[1] - st.c.window[0]);
+}
+
 FN(OI_SetVideoSettings, (i32 evenPhase, i32 evenThreshold, i32 oddPhase, i32 oddThreshold), i32 *v = st.c.video;
 	v[0] = evenPhase; v[1] = evenThreshold; v[2] = oddPhase; v[3] = oddThreshold)
 FN(OI_GetVideoSettings, (i32 *evenPhase, i32 *evenThreshold, i32 *oddPhase, i32 *oddThreshold), i32 *v = st.c.video;
 	*evenPhase = v[0]; *evenThreshold = v[1]; *oddPhase = v[2]; *oddThreshold = v[3])
 FN(OI_ReadVideoData, (u16 *status, u32 *area, u16 *chord, u16 *gradient), *status = VIDEO_STATUS; *area = VIDEO_AREA;
 	*chord = VIDEO_CHORD; *gradient = VIDEO_GRADIENT)
-FN(OI_ReadVideoResults, (i32 mode, u32 *area, u16 *chord), *area = windowArea(); *chord = CHORD)
-FN(OI_ReadVideoResultsEx, (i32 mode, u32 *area, u16 *chord, u16 *gradient), *area = windowArea(); *chord = CHORD;
+FN(OI_ReadVideoResults, (i32 mode, u32 *area, u16 *chord), *area = windowArea(); *chord = windowChord())
+FN(OI_ReadVideoResultsEx, (i32 mode, u32 *area, u16 *chord, u16 *gradient), *area = windowArea(); *chord = windowChord();
 	*gradient = (u16)lround(focusScore(ZA->pos)))
 FN(OI_ReadVideoResultsXYZF, (i32 mode, double *result, double *positions), *result = focusScore(ZA->pos);
 	*positions = XA->pos)
