@@ -101,12 +101,11 @@ namespace OasisLib
 		public static extern int OI_ReadPCBTemperature(out double dTempC);
 
 		/// <summary>
-		/// Only one ushort slot is given to the driver here. The value written into it is what the
-		/// caller receives.
+		/// The driver writes one value for each ADC input, X and Y, into the array.
 		/// </summary>
 		[DllImport("OIGlide.dll")]
 
-		public static extern int OI_ReadADCValues(out ushort pwValArray);
+		public static extern int OI_ReadADCValues([MarshalAs(UnmanagedType.LPArray, SizeConst=2)] ushort[] pwValArray);
 
 		[DllImport("OIGlide.dll")]
 
@@ -469,19 +468,19 @@ namespace OasisLib
 		public static extern int OI_GetAxisStepsPerRev(int AxisID, out uint lpdwStepsPerRev);
 
 		/// <summary>
-		/// The position is declared as a C# long, which is always 64 bits. The same is true of
-		/// every long parameter in this class.
+		/// The position is a 32-bit int, as the driver's long is. Every absolute position and step
+		/// count in this class is 32 bits.
 		/// </summary>
 		[DllImport("OIGlide.dll")]
 
-		public static extern int OI_MoveAxisAbs(int AxisID, long lPos, int nWait);
+		public static extern int OI_MoveAxisAbs(int AxisID, int lPos, int nWait);
 
 		[DllImport("OIGlide.dll")]
 
-		public static extern int OI_StepAxisAbs(int AxisID, long lSteps, int nWait);
+		public static extern int OI_StepAxisAbs(int AxisID, int lSteps, int nWait);
 
 		/// <summary>
-		/// Unlike the long used for the absolute move, this out value is a 32-bit int.
+		/// Like the position of the absolute move, this out value is a 32-bit int.
 		/// </summary>
 		[DllImport("OIGlide.dll")]
 
@@ -584,7 +583,7 @@ namespace OasisLib
 
 		[DllImport("OIGlide.dll")]
 
-		public static extern int OI_StepAxisAbsEx(int nCard, int AxisID, long lSteps, int nWait);
+		public static extern int OI_StepAxisAbsEx(int nCard, int AxisID, int lSteps, int nWait);
 
 		[DllImport("OIGlide.dll")]
 
@@ -731,11 +730,11 @@ namespace OasisLib
 		public static extern int OI_StepAxis_Abs(int AxisID, uint dwSteps, int nWait);
 
 		/// <summary>
-		/// All four step counts are 64-bit longs, as in OI_MoveAxisAbs.
+		/// All four step counts are 32-bit ints, as in OI_MoveAxisAbs.
 		/// </summary>
 		[DllImport("OIGlide.dll")]
 
-		public static extern int OI_StepXYZF_Abs(long XStep, long YStep, long ZStep, long FStep, int nWait);
+		public static extern int OI_StepXYZF_Abs(int XStep, int YStep, int ZStep, int FStep, int nWait);
 
 		/// <summary>
 		/// Absolute counts come back as unsigned 32-bit values, one per axis in X, Y, Z, F order.
@@ -909,15 +908,14 @@ namespace OasisLib
 
 		[DllImport("OIGlide.dll")]
 
-		public static extern int OI_MoveToXY_Abs(long lX, long lY, int nWait);
+		public static extern int OI_MoveToXY_Abs(int lX, int lY, int nWait);
 
 		/// <summary>
-		/// Both positions are received as 64-bit longs, whereas OI_ReadAxisAbs returns a 32-bit
-		/// int.
+		/// Both positions are received as 32-bit ints, as OI_ReadAxisAbs returns its position.
 		/// </summary>
 		[DllImport("OIGlide.dll")]
 
-		public static extern int OI_ReadXY_Abs(out long plX, out long plY);
+		public static extern int OI_ReadXY_Abs(out int plX, out int plY);
 
 		[DllImport("OIGlide.dll")]
 
@@ -1195,11 +1193,11 @@ namespace OasisLib
 		public static extern int OI_SetDAC(ushort wLoadDac1, ushort wDac1Val, ushort wLoadDac2, ushort wDac2Val, ushort wLoadDac3, ushort wDac3Val, ushort wLoadDac4, ushort wDac4Val);
 
 		/// <summary>
-		/// Only one ushort slot is passed, so a single value crosses back.
+		/// The driver writes the values of the four DAC channels, in order, into the array.
 		/// </summary>
 		[DllImport("OIGlide.dll")]
 
-		public static extern int OI_ReadDAC(out ushort pwValuesArray);
+		public static extern int OI_ReadDAC([MarshalAs(UnmanagedType.LPArray, SizeConst=4)] ushort[] pwValuesArray);
 
 		[DllImport("OIGlide.dll")]
 
@@ -1226,12 +1224,11 @@ namespace OasisLib
 		public static extern int OI_StartDACSweep(int bStart);
 
 		/// <summary>
-		/// Each out double carries one value. A native routine that writes several points will only
-		/// have its first element marshalled into each of these.
+		/// Each array holds one coordinate of the three reference points.
 		/// </summary>
 		[DllImport("OIGlide.dll")]
 
-		public static extern int OI_SetPredictiveZ(out double xvals, out double yvals, out double zvals);
+		public static extern int OI_SetPredictiveZ([MarshalAs(UnmanagedType.LPArray, SizeConst=3)] double[] xvals, [MarshalAs(UnmanagedType.LPArray, SizeConst=3)] double[] yvals, [MarshalAs(UnmanagedType.LPArray, SizeConst=3)] double[] zvals);
 
 		/// <summary>
 		/// Predicts Z at the given X, Y, and reports a status int alongside the prediction.
@@ -1280,15 +1277,15 @@ namespace OasisLib
 		public static extern int OI_GetPredictiveZOffset(out double pdOffset);
 
 		/// <summary>
-		/// nPoints is passed separately, while each out double still marshals a single value.
+		/// Each array holds one coordinate of the nPoints points.
 		/// </summary>
 		[DllImport("OIGlide.dll")]
 
-		public static extern int OI_SetMultiPredictiveZ(int nMethod, int nPoints, out double xvals, out double yvals, out double zvals);
+		public static extern int OI_SetMultiPredictiveZ(int nMethod, int nPoints, double[] xvals, double[] yvals, double[] zvals);
 
 		[DllImport("OIGlide.dll")]
 
-		public static extern int OI_GetMultiPredictiveZ(out int pnMethod, out int pnPoints, out double xvals, out double yvals, out double zvals);
+		public static extern int OI_GetMultiPredictiveZ(out int pnMethod, out int pnPoints, double[] xvals, double[] yvals, double[] zvals);
 
 		[DllImport("OIGlide.dll")]
 
@@ -1930,12 +1927,12 @@ namespace OasisLib
 		public static extern int OI_ReadFocusScoreEx(out double pdScore, out double pdZPos);
 
 		/// <summary>
-		/// nSize tells the driver the room available, and pnSamples returns the count used. The out
-		/// doubles here marshal one value each.
+		/// nSize tells the driver the room available in each array, and pnSamples returns the count
+		/// used.
 		/// </summary>
 		[DllImport("OIGlide.dll")]
 
-		public static extern int OI_ReadFocusProfile(out double pdArray, out double pdZPos, int nSize, out int pnSamples);
+		public static extern int OI_ReadFocusProfile(double[] pdArray, double[] pdZPos, int nSize, out int pnSamples);
 
 		/// <summary>
 		/// Finished, success and sample count come back as separate 16-bit values.
@@ -2009,7 +2006,7 @@ namespace OasisLib
 
 		[DllImport("OIGlide.dll")]
 
-		public static extern int OI_ReadVideoResultsXYZF(int nMode, out double pdResults, out double pdPositions);
+		public static extern int OI_ReadVideoResultsXYZF(int nMode, out double pdResults, [MarshalAs(UnmanagedType.LPArray, SizeConst=4)] double[] pdPositions);
 
 		[DllImport("OIGlide.dll")]
 
@@ -2040,11 +2037,11 @@ namespace OasisLib
 		public static extern int OI_GetCameraSyncMode(out ushort pwMode, out ushort pwField);
 
 		/// <summary>
-		/// A single ushort is exchanged through this out parameter, as with OI_GetDC1Registers.
+		/// A single ushort is sent by reference, as OI_GetDC1Registers receives it.
 		/// </summary>
 		[DllImport("OIGlide.dll")]
 
-		public static extern int OI_SetDC1Registers(out ushort pwRegs);
+		public static extern int OI_SetDC1Registers(ref ushort pwRegs);
 
 		[DllImport("OIGlide.dll")]
 
@@ -2157,12 +2154,12 @@ namespace OasisLib
 		public static extern int OI_GetTrackballEnabled(out int pbEnable);
 
 		/// <summary>
-		/// Several settings are declared out, even on this setter. Values the caller sets
-		/// beforehand are not sent, because out parameters are not marshalled inward.
+		/// Several settings are passed by reference, even on this setter; the caller's values are
+		/// sent to the driver.
 		/// </summary>
 		[DllImport("OIGlide.dll")]
 
-		public static extern int OI_SetJoystickSettings(ushort wZDeviceSelect, out ushort pwJoySensitivities, out ushort wDigiSensitivities, ushort wMicPassThrough, out ushort pwJoyButtons, out ushort pwSmartMoveButtons);
+		public static extern int OI_SetJoystickSettings(ushort wZDeviceSelect, ref ushort pwJoySensitivities, ref ushort wDigiSensitivities, ushort wMicPassThrough, ref ushort pwJoyButtons, ref ushort pwSmartMoveButtons);
 
 		[DllImport("OIGlide.dll")]
 
@@ -2221,23 +2218,23 @@ namespace OasisLib
 		public static extern int OI_AbsoluteToMicronsF(uint dwSteps, out double pdMicrons);
 
 		/// <summary>
-		/// The step count is passed as a 64-bit long.
+		/// The step count is passed as a 32-bit int.
 		/// </summary>
 		[DllImport("OIGlide.dll")]
 
-		public static extern int OI_StepsToMicronsX(long dwSteps, out double pdMicrons);
+		public static extern int OI_StepsToMicronsX(int dwSteps, out double pdMicrons);
 
 		[DllImport("OIGlide.dll")]
 
-		public static extern int OI_StepsToMicronsY(long dwSteps, out double pdMicrons);
+		public static extern int OI_StepsToMicronsY(int dwSteps, out double pdMicrons);
 
 		[DllImport("OIGlide.dll")]
 
-		public static extern int OI_StepsToMicronsZ(long dwSteps, out double pdMicrons);
+		public static extern int OI_StepsToMicronsZ(int dwSteps, out double pdMicrons);
 
 		[DllImport("OIGlide.dll")]
 
-		public static extern int OI_StepsToMicronsF(long dwSteps, out double pdMicrons);
+		public static extern int OI_StepsToMicronsF(int dwSteps, out double pdMicrons);
 
 		[DllImport("OIGlide.dll")]
 
@@ -2248,12 +2245,11 @@ namespace OasisLib
 		public static extern int OI_ReadCountersEx(out uint lpdwDSP, out uint lpdwEncoders);
 
 		/// <summary>
-		/// Both arguments are out, so this setter sends no caller values; it only receives what the
-		/// driver writes.
+		/// Both arguments are passed by reference, so the caller's values are sent to the driver.
 		/// </summary>
 		[DllImport("OIGlide.dll")]
 
-		public static extern int OI_SetCountersEx(out uint lpdwDSP, out uint lpdwEncoders);
+		public static extern int OI_SetCountersEx(ref uint lpdwDSP, ref uint lpdwEncoders);
 
 		/// <summary>
 		/// The file path is sent as an ANSI string, so characters outside the current code page may
@@ -2335,11 +2331,11 @@ namespace OasisLib
 		public static extern int OI_IsLogWindowVisible(out int pbVisible);
 
 		/// <summary>
-		/// The window handle is received into a 64-bit long.
+		/// The window handle is received into a pointer-sized IntPtr, as wide as the driver's handle.
 		/// </summary>
 		[DllImport("OIGlide.dll")]
 
-		public static extern int OI_GetLogWindowHandle(out long phWnd);
+		public static extern int OI_GetLogWindowHandle(out IntPtr phWnd);
 
 		[DllImport("OIGlide.dll")]
 

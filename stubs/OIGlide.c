@@ -38,7 +38,7 @@ enum
 enum
 {
 	NAXES = 6, NCOMP = 22, NCTL = 2, NFC = 4, NFILT = 6, NSHUT = 4, NLENS = 6, NLAMP = 2, NMODES = 4, NCHG = 4,
-	NSUB = 2, NPOS = 6, NMV = 2, NLDI = 6, NDAC = 4, MAXP = 64, MAXS = 1024, RAMPLEN = 16, TEXT = 64
+	NSUB = 2, NPOS = 6, NMV = 2, NLDI = 6, NDAC = 4, NADC = 2, MAXP = 64, MAXS = 1024, RAMPLEN = 16, TEXT = 64
 };
 
 /* Fixed readings of the simulated device. */
@@ -298,7 +298,7 @@ FN(OI_ReadPCBType, (i32 *v), *v = OASIS_GLIDE)
 FN(OI_GetCardType, (i32 n, i32 *v), CARD(n); *v = OASIS_GLIDE)
 FN(OI_GetCardAxisCount, (i32 n, i32 *v), CARD(n); *v = NAXES)
 FN(OI_ReadPCBTemperature, (double *v), *v = PCB_TEMPERATURE)
-FN(OI_ReadADCValues, (u16 *v), *v = ADC_VALUE)
+FN(OI_ReadADCValues, (u16 *v), for (int i = 0; i < NADC; i++) v[i] = ADC_VALUE)
 FN(OI_ResetHardware, (void), powerOn())
 FN(OI_GetFlashCheckSum, (u16 *v), *v = FLASH_CHECKSUM)
 FN(OI_EnableMotorPower, (i32 xy, i32 zf), st.c.motorXY = xy; st.c.motorZF = zf)
@@ -370,7 +370,7 @@ FN(OI_ReadTrackballStatus, (u16 *v), *v = st.c.tbStatus)
 FN(OI_ClearTrackballStatus, (u16 mask), st.c.tbStatus &= (u16)~mask)
 SETGET(OI_SetTrackballControl, OI_GetTrackballControl, u16, st.c.tbControl)
 SETGET(OI_SetTrackballEnabled, OI_GetTrackballEnabled, i32, st.c.tbEnabled)
-/* The setter's pointers are read as input: .NET pins the caller's values. */
+/* The setter's pointers are read as input. */
 FN(OI_SetJoystickSettings, (u16 z, u16 *joy, u16 *digi, u16 mic, u16 *buttons, u16 *smart),
 	u16 *j = st.c.joySettings; j[0] = z; j[1] = *joy; j[2] = *digi; j[3] = mic; j[4] = *buttons; j[5] = *smart)
 FN(OI_GetJoystickSettings, (u16 *z, u16 *joy, u16 *digi, u16 *mic, u16 *buttons, u16 *smart),
@@ -548,8 +548,8 @@ FN(OI_ReadAxisRampValue, (i32 id, u16 i, u16 *interval, u16 *size), AXIS(id); CH
 FN(OI_HaltAxis, (i32 id), AXIS(id); a->moving = 0)
 FN(OI_GetAxisMaxMove, (i32 id, u32 *v), AXIS(id); *v = maxMove(a))
 FN(OI_GetAxisStepsPerRev, (i32 id, u32 *v), AXIS(id); *v = (u32)llround(a->spr))
-FN(OI_MoveAxisAbs, (i32 id, i64 count, i32 wait), AXIS(id); double p = microns(a, count); R(go(id, 1, &p, 0)))
-FN(OI_StepAxisAbs, (i32 id, i64 count, i32 wait), AXIS(id); double d = microns(a, count); R(go(id, 1, &d, 1)))
+FN(OI_MoveAxisAbs, (i32 id, i32 count, i32 wait), AXIS(id); double p = microns(a, count); R(go(id, 1, &p, 0)))
+FN(OI_StepAxisAbs, (i32 id, i32 count, i32 wait), AXIS(id); double d = microns(a, count); R(go(id, 1, &d, 1)))
 FN(OI_ReadAxisAbs, (i32 id, i32 *v), AXIS(id); *v = (i32)count(a))
 FN(OI_GetAxisRangeAbs, (i32 id, i32 *lo, i32 *hi), AXIS(id); *lo = (i32)steps(a, a->tmin); *hi = (i32)steps(a, a->tmax))
 FN(OI_WaitForAxisStopped, (i32 id), AXIS(id); R(waitFor(a)))
@@ -565,7 +565,7 @@ FN(OI_ReadAxisStatusEx, (i32 n, i32 id, u16 *v), CARD(n); AXIS(id); *v = status(
 FN(OI_DriveAxisContinuousEx, (i32 n, i32 id, i32 v), CARD(n); AXIS(id); drive(a, v))
 FN(OI_WaitForAxisStoppedEx, (i32 n, i32 id), CARD(n); AXIS(id); R(waitFor(a)))
 FN(OI_HaltAxisEx, (i32 n, i32 id), CARD(n); AXIS(id); a->moving = 0)
-FN(OI_StepAxisAbsEx, (i32 n, i32 id, i64 count, i32 wait), CARD(n); AXIS(id); double d = microns(a, count);
+FN(OI_StepAxisAbsEx, (i32 n, i32 id, i32 count, i32 wait), CARD(n); AXIS(id); double d = microns(a, count);
 	R(go(id, 1, &d, 1)))
 FN(OI_GetAxisMaxMoveEx, (i32 n, i32 id, u32 *v), CARD(n); AXIS(id); *v = maxMove(a))
 FN(OI_GetAxisMaxMoveMicrons, (i32 n, i32 id, double *v), CARD(n); AXIS(id); *v = a->tmax - a->tmin)
@@ -616,7 +616,7 @@ FN(OI_DriveContinuousXYZ, (i32 x, i32 y, i32 z), drive(XA, x); drive(YA, y); dri
 FN(OI_ReadMaxMoveXYZ, (u32 *xs, u16 *xd, u32 *ys, u16 *yd, u32 *zs, u16 *zd), *xs = maxMove(XA);
 	*xd = (u16)XA->ramp; *ys = maxMove(YA); *yd = (u16)YA->ramp; *zs = maxMove(ZA); *zd = (u16)ZA->ramp)
 FN(OI_StepAxis_Abs, (i32 id, u32 count, i32 wait), AXIS(id); double d = microns(a, count); R(go(id, 1, &d, 1)))
-FN(OI_StepXYZF_Abs, (i64 x, i64 y, i64 z, i64 f, i32 wait),
+FN(OI_StepXYZF_Abs, (i32 x, i32 y, i32 z, i32 f, i32 wait),
 	R(go(OI_XAXIS, 4, (double[]){ microns(XA, x), microns(YA, y), microns(ZA, z), microns(FA, f) }, 1)))
 FN(OI_ReadXYZF_Abs, (u32 *x, u32 *y, u32 *z, u32 *f), *x = count(XA); *y = count(YA); *z = count(ZA); *f = count(FA))
 
@@ -659,8 +659,8 @@ FN(OI_DefineUserLimitsXY, (i32 x0On, double x0, i32 x1On, double x1, i32 y0On, d
 	YA->umaxOn = y1On)
 FN(OI_ClearUserLimitsXY, (void), XA->uminOn = XA->umaxOn = YA->uminOn = YA->umaxOn = 0)
 FN(OI_WaitForStoppedXY, (void), if (XA->moving || YA->moving) R(OI_TIMEOUT))
-FN(OI_MoveToXY_Abs, (i64 x, i64 y, i32 wait), R(go(OI_XAXIS, 2, (double[]){ microns(XA, x), microns(YA, y) }, 0)))
-FN(OI_ReadXY_Abs, (i64 *x, i64 *y), *x = count(XA); *y = count(YA))
+FN(OI_MoveToXY_Abs, (i32 x, i32 y, i32 wait), R(go(OI_XAXIS, 2, (double[]){ microns(XA, x), microns(YA, y) }, 0)))
+FN(OI_ReadXY_Abs, (i32 *x, i32 *y), *x = (i32)count(XA); *y = (i32)count(YA))
 FN(OI_GetBacklashXY, (double *x, double *y), *x = XA->backlash; *y = YA->backlash)
 FN(OI_GetAxisSwapXY, (i32 *v), *v = 0)
 
@@ -721,14 +721,14 @@ FN(OI_GetUserLimitsEnabledF, (i32 *lo, i32 *hi), *lo = FA->uminOn; *hi = FA->uma
 	FN(OI_MicronsToAbsolute##L, (double um, u32 *v), *v = (u32)steps(AX(id), um)) \
 	FN(OI_MicronsToSteps##L, (double um, i32 *v), *v = (i32)steps(AX(id), um)) \
 	FN(OI_AbsoluteToMicrons##L, (u32 count, double *um), *um = microns(AX(id), count)) \
-	FN(OI_StepsToMicrons##L, (i64 count, double *um), *um = count * stepSize(AX(id)))
+	FN(OI_StepsToMicrons##L, (i32 count, double *um), *um = count * stepSize(AX(id)))
 CONVERT(X, OI_XAXIS)
 CONVERT(Y, OI_YAXIS)
 CONVERT(Z, OI_ZAXIS)
 CONVERT(F, OI_FAXIS)
 FN(OI_ReadCounters, (u32 *x, u32 *y, u32 *z, u32 *f), *x = count(XA); *y = count(YA); *z = count(ZA); *f = count(FA))
 FN(OI_ReadCountersEx, (u32 *dsp, u32 *encoders), *dsp = st.c.dsp; *encoders = st.c.encoders)
-/* The setter's pointers are read as input: .NET pins the caller's values. */
+/* The setter's pointers are read as input. */
 FN(OI_SetCountersEx, (u32 *dsp, u32 *encoders), st.c.dsp = *dsp; st.c.encoders = *encoders)
 
 /* Job 8: the piezo, from 0 to its range; its origin shifts what is read. */
@@ -768,7 +768,7 @@ SETGET(OI_SetPiezoDacChannel, OI_GetPiezoDacChannel, i32, st.c.piezoChan)
 FN(OI_SetDAC, (u16 l1, u16 v1, u16 l2, u16 v2, u16 l3, u16 v3, u16 l4, u16 v4),
 	u16 load[NDAC] = { l1, l2, l3, l4 }, v[NDAC] = { v1, v2, v3, v4 };
 	for (int i = 0; i < NDAC; i++) if (load[i]) st.c.dac[i] = v[i])
-FN(OI_ReadDAC, (u16 *v), *v = st.c.dac[0])
+FN(OI_ReadDAC, (u16 *v), memcpy(v, st.c.dac, sizeof st.c.dac))
 FN(OI_SweepDAC, (u16 chan, u16 mode, u16 delay, u16 start, u16 finish, u16 events), CHK(IN(chan, 1, NDAC));
 	st.c.dac[chan - 1] = finish)
 /* dacSweep: enabled, slices, channel, trigger signal, trigger delay, timer value. */
@@ -855,8 +855,10 @@ SETGET(OI_SetPredictiveZOffset, OI_GetPredictiveZOffset, double, st.c.pOffset)
 /* nPoints points are read as input from the caller's arrays. */
 FN(OI_SetMultiPredictiveZ, (i32 method, i32 n, double *x, double *y, double *z), CHK(IN(method, 0, 3));
 	i32 r = fit(n, x, y, z); if (r == OI_OK) st.c.pMethod = method; R(r))
+/* Writes the model's points into the caller's arrays. */
 FN(OI_GetMultiPredictiveZ, (i32 *method, i32 *n, double *x, double *y, double *z), *method = st.c.pMethod;
-	*n = st.c.np; *x = st.c.px[0]; *y = st.c.py[0]; *z = st.c.pz[0])
+	*n = st.c.np; memcpy(x, st.c.px, st.c.np * sizeof *x); memcpy(y, st.c.py, st.c.np * sizeof *y);
+	memcpy(z, st.c.pz, st.c.np * sizeof *z))
 FN(OI_UpdatePredictiveZ, (i32 option), R(fit(st.c.np, st.c.px, st.c.py, st.c.pz)))
 /* One domain: the triangle of the first three points. */
 FN(OI_GetPredictiveZDomains, (i32 *n, double *ax, double *ay, double *bx, double *by, double *cx, double *cy),
@@ -945,7 +947,7 @@ FN(OI_ReadVideoResults, (i32 mode, u32 *area, u16 *chord), *area = windowArea();
 FN(OI_ReadVideoResultsEx, (i32 mode, u32 *area, u16 *chord, u16 *gradient), *area = windowArea(); *chord = windowChord();
 	*gradient = (u16)lround(focusScore(ZA->pos)))
 FN(OI_ReadVideoResultsXYZF, (i32 mode, double *result, double *positions), *result = focusScore(ZA->pos);
-	*positions = XA->pos)
+	for (int i = 0; i < 4; i++) positions[i] = AX(OI_XAXIS + i)->pos)
 FN(OI_ReadVideoResultsZ, (i32 mode, double *result, double *z), *result = focusScore(ZA->pos); *z = ZA->pos)
 FN(OI_ReadVideoResultsXY, (i32 mode, double *result, double *x, double *y), *result = focusScore(ZA->pos);
 	*x = XA->pos; *y = YA->pos)
@@ -1197,7 +1199,7 @@ FN(OI_HideLogWindow, (void), st.c.logVisible = 0)
 FN(OI_CloseLogWindow, (void), st.c.logVisible = 0)
 FN(OI_IsLogWindowVisible, (i32 *v), *v = st.c.logVisible)
 /* The simulated log window has no handle of its own: 1 while it is shown, else 0. */
-FN(OI_GetLogWindowHandle, (i64 *v), *v = st.c.logVisible)
+FN(OI_GetLogWindowHandle, (void **v), *v = (void *)(intptr_t)st.c.logVisible)
 FN(OI_ClearLogList, (void), (void)0)
 SETGET(OI_SetShowLogWindowOnStartup, OI_GetShowLogWindowOnStartup, i32, st.c.logOnStartup)
 SETGET(OI_EnableLogging, OI_IsLoggingEnabled, i32, st.c.logOn)

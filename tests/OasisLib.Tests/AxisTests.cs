@@ -72,9 +72,9 @@ namespace OasisLib.Tests
 
             Ok(OI_MoveToXY_Abs(-5, 10, 1));
             Ok(OI_ReadXY(out x, out y));
-            Ok(OI_ReadXY_Abs(out long absX, out long absY));
+            Ok(OI_ReadXY_Abs(out int absX, out int absY));
             Assert.Equal(new[] { -10, 20.0 }, new[] { x, y });
-            Assert.Equal(new[] { 4294967291L, 10 }, new[] { absX, absY });
+            Assert.Equal(new[] { -5, 10 }, new[] { absX, absY });
         }
 
         [Fact]
@@ -135,7 +135,7 @@ namespace OasisLib.Tests
             Ok(OI_ReadCounters(out _, out uint counterY, out _, out _));
             Assert.Equal(10u, counterY);
             uint dsp = 3, encoders = 4;
-            Ok(OI_SetCountersEx(out dsp, out encoders));
+            Ok(OI_SetCountersEx(ref dsp, ref encoders));
             Ok(OI_ReadCountersEx(out uint readDsp, out uint readEncoders));
             Assert.Equal(new[] { 3u, 4u }, new[] { readDsp, readEncoders });
         }

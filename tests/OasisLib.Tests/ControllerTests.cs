@@ -18,6 +18,10 @@ namespace OasisLib.Tests
             Assert.Equal(OI_INVALIDARG, OI_SelectCard(1));
             Assert.Equal(OI_INVALIDARG, OI_GetCardType(1, out _));
 
+            ushort[] adc = new ushort[2];
+            Ok(OI_ReadADCValues(adc));
+            Assert.Equal(new ushort[] { 512, 512 }, adc);
+
             Ok(OI_EnableMotorPower(0, 1));
             Ok(OI_EnableMotorPowerEx(out ushort motors));
             Assert.Equal(2, motors);
@@ -103,7 +107,7 @@ namespace OasisLib.Tests
             Assert.Equal(new[] { 1, 0, 1, -1, 1, -1 }, new[] { x, y, z, senseX, senseY, senseZ });
 
             ushort joy = 7, digital = 8, buttons = 9, smartMove = 10;
-            Ok(OI_SetJoystickSettings(2, out joy, out digital, 3, out buttons, out smartMove));
+            Ok(OI_SetJoystickSettings(2, ref joy, ref digital, 3, ref buttons, ref smartMove));
             Ok(OI_GetJoystickSettings(out ushort device, out joy, out digital, out ushort mic, out buttons, out smartMove));
             Assert.Equal(new ushort[] { 2, 7, 8, 3, 9, 10 }, new[] { device, joy, digital, mic, buttons, smartMove });
 

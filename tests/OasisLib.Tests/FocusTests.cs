@@ -34,11 +34,12 @@ namespace OasisLib.Tests
         {
             Ok(OI_SetDAC(1, 100, 0, 200, 0, 300, 0, 400));
             Ok(OI_SetDAC(0, 7, 1, 8, 1, 9, 1, 10));
-            Ok(OI_ReadDAC(out ushort first));
-            Assert.Equal(100, first);
+            ushort[] dac = new ushort[4];
+            Ok(OI_ReadDAC(dac));
+            Assert.Equal(new ushort[] { 100, 8, 9, 10 }, dac);
             Ok(OI_SweepDAC(1, 0, 0, 0, 900, 10));
-            Ok(OI_ReadDAC(out first));
-            Assert.Equal(900, first);
+            Ok(OI_ReadDAC(dac));
+            Assert.Equal(900, dac[0]);
             Assert.Equal(OI_INVALIDARG, OI_SweepDAC(5, 0, 0, 0, 900, 10));
 
             Ok(OI_SetDACSweep(8, 2, -5, 1, 30, 7));
@@ -55,7 +56,7 @@ namespace OasisLib.Tests
             Assert.NotEqual(0, status);
 
             double[] xs = { 0, 100, 0 }, ys = { 0, 0, 100 }, zs = { 10, 20, 30 };
-            Ok(OI_SetPredictiveZ(out xs[0], out ys[0], out zs[0]));
+            Ok(OI_SetPredictiveZ(xs, ys, zs));
             Ok(OI_SetPredictiveZOffset(1));
             Ok(OI_GetPredictiveZ(50, 50, out double z, out status));
             Assert.Equal(0, status);
@@ -66,10 +67,14 @@ namespace OasisLib.Tests
 
             // Four points off one plane: the least-squares plane passes through their mean.
             double[] mx = { 0, 10, 0, 10 }, my = { 0, 0, 10, 10 }, mz = { 0, 0, 0, 4 };
-            Ok(OI_SetMultiPredictiveZ(OI_PF_MULTI_PLANE, 4, out mx[0], out my[0], out mz[0]));
+            Ok(OI_SetMultiPredictiveZ(OI_PF_MULTI_PLANE, 4, mx, my, mz));
             Ok(OI_GetPredictiveZ(5, 5, out z, out _));
             Assert.Equal(2, z, 9);
-            Assert.Equal(OI_INVALIDARG, OI_SetMultiPredictiveZ(OI_PF_MULTI_PLANE, 2, out mx[0], out my[0], out mz[0]));
+            double[] gx = new double[4], gy = new double[4], gz = new double[4];
+            Ok(OI_GetMultiPredictiveZ(out _, out int points, gx, gy, gz));
+            Assert.Equal(4, points);
+            Assert.Equal(new[] { mx, my, mz }, new[] { gx, gy, gz });
+            Assert.Equal(OI_INVALIDARG, OI_SetMultiPredictiveZ(OI_PF_MULTI_PLANE, 2, mx, my, mz));
 
             Ok(OI_SetAutoPredictiveZParams(0, 0, 5, 1, 0, 1));
             Ok(OI_GetPredictiveZ(2, 9, out z, out _));
@@ -91,7 +96,7 @@ namespace OasisLib.Tests
             Ok(OI_ReadFocusScore(out double score));
             Assert.Equal(new[] { 0, 1, 1, 51, 1000.0 }, new[] { z, finished, success, samples, score });
             double[] scores = new double[3], positions = new double[3];
-            Ok(OI_ReadFocusProfile(out scores[0], out positions[0], 3, out int read));
+            Ok(OI_ReadFocusProfile(scores, positions, 3, out int read));
             Assert.Equal(3, read);
             Assert.Equal(new[] { -10, -8, -6.0 }, positions);
             Assert.Equal(1000 / 11.0, scores[0], 9);
@@ -117,12 +122,16 @@ namespace OasisLib.Tests
             Ok(OI_MoveToXYZ(3, 4, 0, 1));
             Ok(OI_ReadVideoResultsXY(0, out double score, out double x, out double y));
             Assert.Equal(new[] { 1000, 3, 4.0 }, new[] { score, x, y });
+            Ok(OI_MoveToF(2, 1));
+            double[] positions = new double[4];
+            Ok(OI_ReadVideoResultsXYZF(0, out _, positions));
+            Assert.Equal(new[] { 3, 4, 0, 2.0 }, positions);
             Ok(OI_MoveToZ(9, 1));
             Ok(OI_ReadVideoResultsEx(0, out _, out _, out ushort gradient));
             Assert.Equal(100, gradient);
 
             ushort registers = 0x1234;
-            Ok(OI_SetDC1Registers(out registers));
+            Ok(OI_SetDC1Registers(ref registers));
             Ok(OI_GetDC1Registers(out ushort readBack));
             Ok(OI_SetCameraSyncMode(2, 1));
             Ok(OI_GetCameraSyncMode(out ushort mode, out ushort field));
