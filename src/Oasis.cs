@@ -352,7 +352,7 @@ namespace OasisLib
 		/// </summary>
 		[DllImport("OIGlide.dll")]
 
-		public static extern int OI_ReadAxis(int AxisID, out double pdVdalue);
+		public static extern int OI_ReadAxis(int AxisID, out double pdValue);
 
 		/// <summary>
 		/// The range comes back as two out doubles, min then max.
@@ -535,7 +535,7 @@ namespace OasisLib
 
 		[DllImport("OIGlide.dll")]
 
-		public static extern int OI_ReadAxisEx(int nCard, int AxisID, out double pdVdalue);
+		public static extern int OI_ReadAxisEx(int nCard, int AxisID, out double pdValue);
 
 		[DllImport("OIGlide.dll")]
 
@@ -1135,7 +1135,7 @@ namespace OasisLib
 
 		[DllImport("OIGlide.dll")]
 
-		public static extern int OI_InitPiezo(int bFindLImits);
+		public static extern int OI_InitPiezo(int bFindLimits);
 
 		[DllImport("OIGlide.dll")]
 
