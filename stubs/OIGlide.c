@@ -25,11 +25,15 @@ enum
 	OI_OK = 0x00, OI_FAILED = 0x01, OI_NOHARDWARE = 0x04, OI_TIMEOUT = 0x08, OI_INVALIDARG = 0x10, OI_ILLEGALAXIS = 0x100,
 	S_LIMIT_PHY_NEG = 0x001, S_LIMIT_USR_NEG = 0x002, S_LIMIT_USR_POS = 0x004, S_LIMIT_PHY_POS = 0x008,
 	S_LIMIT_USR_NEG_SET = 0x010, S_LIMIT_USR_POS_SET = 0x020, S_INITIALIZED = 0x040, S_DIRECTION = 0x080, S_MOVING = 0x100,
-	OI_XAXIS = 1, OI_YAXIS = 2, OI_ZAXIS = 3, OI_FAXIS = 4,
+	OI_XAXIS = 1, OI_YAXIS = 2, OI_ZAXIS = 3, OI_FAXIS = 4, OI_TAXIS = 5, OI_SAXIS = 6,
 	OASIS_GLIDE = 4, OI_TYPE_NOT_FITTED = 0, OI_TYPE_STEPPER = 1, OI_RAMP_NORMAL = 1, OI_RAMP_MAX = 3,
 	OI_CRUISE_MIN = 0, OI_CRUISE_MAX = 511, OI_FILTER_INIT_HOME = 0, OI_CAP_DEVICE_UNLICENSED = 0x10000000,
-	OI_CFG_FILTER1 = 8, OI_CFG_FILTER2 = 16, OI_CFG_FILTER8 = 22, OI_CFG_LAMP1 = 64, OI_CFG_LAMP2 = 128,
-	OI_CFG_SHUTTER1 = 256, OI_CFG_SHUTTER4 = 259,
+	OI_PF_MULTI_PLANE = 0, OI_PF_TRIANGULATE = 3, OI_GLIDE_SERIAL_BOARD = 0, OI_GLIDE_SERIAL_SYSTEM = 2,
+	OI_CFG_DEVICES = 0, OI_CFG_STAGE = 1, OI_CFG_FOCUS = 2, OI_CFG_FINEFOCUS = 3, OI_CFG_AUTOFOCUS = 4,
+	OI_CFG_SMARTFOCUS = 5, OI_CFG_FILTER1 = 8, OI_CFG_FILTER2 = 16, OI_CFG_FILTER3 = 17, OI_CFG_FILTER4 = 18,
+	OI_CFG_FILTER5 = 19, OI_CFG_FILTER6 = 20, OI_CFG_FILTER7 = 21, OI_CFG_FILTER8 = 22, OI_CFG_TURRET = 32,
+	OI_CFG_LAMP1 = 64, OI_CFG_LAMP2 = 128, OI_CFG_SHUTTER1 = 256, OI_CFG_SHUTTER2 = 257, OI_CFG_SHUTTER3 = 258,
+	OI_CFG_SHUTTER4 = 259, OI_CFG_CHANGER = 4096,
 	OI_CHANGER_TYPE_NONE = -1, OI_CHANGER_TYPE_FILTER = 0, OI_CHANGER_TYPE_SHUTTER = 1, OI_CHANGER_TYPE_LAMP = 3,
 	OI_CHANGER_TYPE_USER = 4, OI_CHANGER_TYPE_ONOFF = 6, OI_CHANGER_TYPE_CHANNEL = 7
 };
@@ -67,10 +71,14 @@ static const char *const methodNames[] = { "Multi plane", "Single plane", "Local
 static const char *const controllerNames[NCTL] = { "Simulator", "OASIS" }; /* ids OI_SIM 0 and OI_OASIS 1 */
 static const struct { i32 id; const char *name; } components[NCOMP] =
 {
-	{ 0, "Devices" }, { 1, "Stage" }, { 2, "Focus" }, { 3, "Fine focus" }, { 4, "Autofocus" }, { 5, "Smart focus" },
-	{ 8, "Filter 1" }, { 16, "Filter 2" }, { 17, "Filter 3" }, { 18, "Filter 4" }, { 19, "Filter 5" }, { 20, "Filter 6" },
-	{ 21, "Filter 7" }, { 22, "Filter 8" }, { 32, "Turret" }, { 64, "Lamp 1" }, { 128, "Lamp 2" }, { 256, "Shutter 1" },
-	{ 257, "Shutter 2" }, { 258, "Shutter 3" }, { 259, "Shutter 4" }, { 4096, "Changer" }
+	{ OI_CFG_DEVICES, "Devices" }, { OI_CFG_STAGE, "Stage" }, { OI_CFG_FOCUS, "Focus" },
+	{ OI_CFG_FINEFOCUS, "Fine focus" }, { OI_CFG_AUTOFOCUS, "Autofocus" }, { OI_CFG_SMARTFOCUS, "Smart focus" },
+	{ OI_CFG_FILTER1, "Filter 1" }, { OI_CFG_FILTER2, "Filter 2" }, { OI_CFG_FILTER3, "Filter 3" },
+	{ OI_CFG_FILTER4, "Filter 4" }, { OI_CFG_FILTER5, "Filter 5" }, { OI_CFG_FILTER6, "Filter 6" },
+	{ OI_CFG_FILTER7, "Filter 7" }, { OI_CFG_FILTER8, "Filter 8" }, { OI_CFG_TURRET, "Turret" },
+	{ OI_CFG_LAMP1, "Lamp 1" }, { OI_CFG_LAMP2, "Lamp 2" }, { OI_CFG_SHUTTER1, "Shutter 1" },
+	{ OI_CFG_SHUTTER2, "Shutter 2" }, { OI_CFG_SHUTTER3, "Shutter 3" }, { OI_CFG_SHUTTER4, "Shutter 4" },
+	{ OI_CFG_CHANGER, "Changer" }
 };
 static const char *const mvNames[NMV] = { "Channel", "Power" };
 static const i32 mvTypes[NMV] = { OI_CHANGER_TYPE_CHANNEL, OI_CHANGER_TYPE_ONOFF };
@@ -319,8 +327,8 @@ FN(OI_ReadPCBVersion, (char *s, i32 len), PUT(s, len, PCB_VERSION))
 FN(OI_ReadSerialNum, (i32 n, char *s, i32 len), CARD(n); PUT(s, len, PCB_SERIAL))
 FN(OI_ReadPCBName, (i32 n, char *s, i32 len), CARD(n); PUT(s, len, PCB_NAME))
 FN(OI_GetLicenseInfo, (i32 id, u8 *v), (void)id; *v = 0)
-FN(OI_ReadSerialNumberData, (i32 type, char *s, i32 len, i32 *status), CHK(IN(type, 0, 2)); *status = 0;
-	PUT(s, len, serials[type]))
+FN(OI_ReadSerialNumberData, (i32 type, char *s, i32 len, i32 *status),
+	CHK(IN(type, OI_GLIDE_SERIAL_BOARD, OI_GLIDE_SERIAL_SYSTEM)); *status = 0; PUT(s, len, serials[type]))
 
 /* Job 3: components and their controllers. */
 FN(OI_Configure, (i32 n, i32 control), COMP(n); st.c.config[k] = control)
@@ -695,8 +703,8 @@ FN(OI_GetAxisSwapXY, (i32 *v), *v = 0)
 	FN(OI_ReadMaxMove##L, (u32 *s, u16 *decel), *s = maxMove(AX(id)); *decel = (u16)AX(id)->ramp)
 SINGLE(Z, OI_ZAXIS)
 RANGED(F, OI_FAXIS)
-RANGED(T, 5)
-RANGED(S, 6)
+RANGED(T, OI_TAXIS)
+RANGED(S, OI_SAXIS)
 
 /* Job 7: the Z focus drive. */
 FN(OI_InitializeZ, (double above, double below), ZA->tmax = ZA->pos + above; ZA->tmin = ZA->pos - below; ZA->init = 1)
@@ -853,8 +861,9 @@ FN(OI_GetAutoPredictiveZParams, (i32 *on, i32 *valid, double *x1, double *y1, do
 FN(OI_InvalidatePredictiveZ, (void), st.c.pValid = 0)
 SETGET(OI_SetPredictiveZOffset, OI_GetPredictiveZOffset, double, st.c.pOffset)
 /* nPoints points are read as input from the caller's arrays. */
-FN(OI_SetMultiPredictiveZ, (i32 method, i32 n, double *x, double *y, double *z), CHK(IN(method, 0, 3));
-	i32 r = fit(n, x, y, z); if (r == OI_OK) st.c.pMethod = method; R(r))
+FN(OI_SetMultiPredictiveZ, (i32 method, i32 n, double *x, double *y, double *z),
+	CHK(IN(method, OI_PF_MULTI_PLANE, OI_PF_TRIANGULATE)); i32 r = fit(n, x, y, z);
+	if (r == OI_OK) st.c.pMethod = method; R(r))
 /* Writes the model's points into the caller's arrays. */
 FN(OI_GetMultiPredictiveZ, (i32 *method, i32 *n, double *x, double *y, double *z), *method = st.c.pMethod;
 	*n = st.c.np; memcpy(x, st.c.px, st.c.np * sizeof *x); memcpy(y, st.c.py, st.c.np * sizeof *y);
@@ -868,7 +877,8 @@ FN(OI_GetCoincDomain, (double x, double y, i32 *v), double s0 = side(x, y, 0, 1)
 	s2 = side(x, y, 2, 0);
 	*v = st.c.np >= 3 && ((s0 >= 0 && s1 >= 0 && s2 >= 0) || (s0 <= 0 && s1 <= 0 && s2 <= 0)) ? 0 : -1)
 FN(OI_GetPredictiveZMethodCount, (i32 *v), *v = 4)
-FN(OI_GetPredictiveZMethodInfo, (i32 i, i32 *id, char *s, i32 len), CHK(IN(i, 0, 3)); *id = i; PUT(s, len, methodNames[i]))
+FN(OI_GetPredictiveZMethodInfo, (i32 i, i32 *id, char *s, i32 len),
+	CHK(IN(i, OI_PF_MULTI_PLANE, OI_PF_TRIANGULATE)); *id = i; PUT(s, len, methodNames[i]))
 
 /* Job 14: autofocus over a sample whose surface lies at Z = 0, or on the valid predictive plane. */
 static double focusScore(double z)
