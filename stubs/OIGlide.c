@@ -409,9 +409,9 @@ static u32 count(const Axis *a)
 }
 
 /* A count in steps, read as uint32 (two's complement below zero), in microns. */
-static double microns(const Axis *a, i64 count)
+static double microns(const Axis *a, u32 count)
 {
-	return (i32)(u32)count * stepSize(a);
+	return (i32)count * stepSize(a);
 }
 
 static i32 setStepSize(Axis *a, double microns)
@@ -729,7 +729,7 @@ FN(OI_GetUserLimitsEnabledF, (i32 *lo, i32 *hi), *lo = FA->uminOn; *hi = FA->uma
 	FN(OI_MicronsToAbsolute##L, (double um, u32 *v), *v = (u32)steps(AX(id), um)) \
 	FN(OI_MicronsToSteps##L, (double um, i32 *v), *v = (i32)steps(AX(id), um)) \
 	FN(OI_AbsoluteToMicrons##L, (u32 count, double *um), *um = microns(AX(id), count)) \
-	FN(OI_StepsToMicrons##L, (i32 count, double *um), *um = count * stepSize(AX(id)))
+	FN(OI_StepsToMicrons##L, (i32 count, double *um), *um = microns(AX(id), count))
 CONVERT(X, OI_XAXIS)
 CONVERT(Y, OI_YAXIS)
 CONVERT(Z, OI_ZAXIS)
